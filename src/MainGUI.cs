@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
 using RidR;
+using Orientation = RidR.Orientation;
 using RidR.Protocol;
 using System.Net.Sockets;
 using System.IO;
@@ -35,12 +36,14 @@ namespace RidRVisualiser
         {
             Initialize();
             InitializeComponent();
+            MainGUI_SizeChanged(this, EventArgs.Empty);
         }
 
         public MainGUI(String header)
         {
             Initialize();
             InitializeComponent();
+            MainGUI_SizeChanged(this, EventArgs.Empty);
             this.Text = header;
         }
 

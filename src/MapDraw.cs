@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using RidR;
+using Orientation = RidR.Orientation;
 
 namespace RidRVisualiser
 {
