@@ -258,6 +258,8 @@ namespace RidRVisualiser
                     errorlog.WriteLine(error);
                     errorlog.Close();
 
+                    // The next click connects again instead of working as Disconnect.
+                    keepListening = false;
                     this.Invoke(new ChangeText(ChangeTextField), "connect_button", "Connect");
                     this.Invoke(new ChangeText(ChangeTextField), "Status_indicator", "Status: connection closed");
                 }

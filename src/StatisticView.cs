@@ -158,8 +158,8 @@ namespace RidRVisualiser
 			else
 			{
 				int hitrobot = 0;
-				bool found = false;
-				for (int i = 0; i < RobotStatistics.Items.Count && !found; i++)
+				// Every row is scanned, so the team's disqualified robots are all counted.
+				for (int i = 0; i < RobotStatistics.Items.Count; i++)
 				{
 					// A robot code's first two characters are compared with the team string.
 					if (Team[0].Equals(RobotStatistics.Items[i].Text[0]))
@@ -167,7 +167,6 @@ namespace RidRVisualiser
 						if (Team[1].Equals(RobotStatistics.Items[i].Text[1]))
 						{
 							RobotStatistics.Items[i].SubItems[2].Text = "Disqualified";
-							found = true;
 							RobotStatistics.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
 						}
 						if (RobotStatistics.Items[i].SubItems[2].Text == "Disqualified") hitrobot++;
