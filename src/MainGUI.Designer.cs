@@ -330,6 +330,7 @@ namespace RidRVisualiser
             this.DelayedTrackbar.Name = "DelayedTrackbar";
             this.DelayedTrackbar.Size = new System.Drawing.Size(198, 45);
             this.DelayedTrackbar.TabIndex = 17;
+            this.DelayedTrackbar.ValueChanged += new System.EventHandler(this.DelayedTrackbar_ValueChanged);
             // 
             // FrameLabel
             // 

@@ -30,6 +30,11 @@ namespace RidRVisualiser
         private object CrystalListLocker;
         private object DisqualifiedListLocker;
 
+        // Every GAMESTATE of the recording and its hits, for delayed playback.
+        private List<GameState> GameStateList;
+        private List<List<string>> DisqualifiedList;
+        private System.Windows.Forms.Timer PlaybackTimer;
+
         bool DelayedPlaying;
 
         public MainGUI()
@@ -52,6 +57,10 @@ namespace RidRVisualiser
             GameStateListLocker = new Object();
             CrystalListLocker = new Object();
             DisqualifiedListLocker = new Object();
+            GameStateList = new List<GameState>();
+            DisqualifiedList = new List<List<string>>();
+            PlaybackTimer = new System.Windows.Forms.Timer();
+            PlaybackTimer.Tick += new EventHandler(PlaybackTimer_Tick);
 
             keepListening = false;
             DelayedPlaying = false;
@@ -126,6 +135,12 @@ namespace RidRVisualiser
                 this.BeginInvoke(new ChangeText(ChangeTextField), "MoveCode_Info", "-");
 
                 this.BeginInvoke(new ChangeText(ChangeTextField), "MessageList", "Started Recording\r\n");
+                lock (GameStateListLocker) lock (DisqualifiedListLocker)
+                {
+                    GameStateList.Clear();
+                    DisqualifiedList.Clear();
+                }
+                ShowFrame();
                 
                 bool newhead = false;
                 for (int i = 0; i < 4; i++)
@@ -235,8 +250,14 @@ namespace RidRVisualiser
                                     break;
                             }
                         }
-                        // While delayed playback is playing, parsed states are dropped. The lines
-                        // are still consumed and recorded in the message list.
+                        lock (GameStateListLocker) lock (DisqualifiedListLocker)
+                        {
+                            GameStateList.Add(gamestate);
+                            DisqualifiedList.Add(Disqualified);
+                        }
+                        ShowFrame();
+                        // While delayed playback is playing, the live state is not shown; the
+                        // playback timer shows the recorded states in turn.
                         if (!DelayedPlaying)
                         {
                             Statistics.UpdateGS(gamestate, Disqualified);
@@ -355,6 +376,45 @@ namespace RidRVisualiser
             }
         }
 
+        private delegate void simpleAction();
+        /// <summary>
+        /// The trackbar's maximum follows the number of recorded states, and the frame label
+        /// shows the trackbar's position against it.
+        /// </summary>
+        void ShowFrame()
+        {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new simpleAction(ShowFrame));
+                return;
+            }
+            lock (GameStateListLocker) DelayedTrackbar.Maximum = GameStateList.Count;
+            FrameLabel.Text = DelayedTrackbar.Value + "/" + DelayedTrackbar.Maximum;
+        }
+
+        /// <summary>
+        /// Shows the recorded state at the trackbar's position and moves the trackbar on. At the
+        /// newest state it waits for the next one to be recorded.
+        /// </summary>
+        private void PlaybackTimer_Tick(object sender, EventArgs e)
+        {
+            lock (GameStateListLocker) lock (DisqualifiedListLocker)
+            {
+                int frame = DelayedTrackbar.Value;
+                if (frame >= GameStateList.Count) return;
+                Statistics.UpdateGS(GameStateList[frame], DisqualifiedList[frame]);
+                MapController.UpdateGS(GameStateList[frame], DisqualifiedList[frame]);
+                MoveCode_Info.Text = GameStateList[frame].MoveCode.ToString();
+                ShowFrame();
+                DelayedTrackbar.Value = frame + 1;
+            }
+        }
+
+        private void DelayedTrackbar_ValueChanged(object sender, EventArgs e)
+        {
+            ShowFrame();
+        }
+
         void IP_text_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Return)
@@ -451,6 +511,7 @@ namespace RidRVisualiser
             DelayedTrackbar.Enabled = false;
             PlayPause.BackgroundImage = new Bitmap("play.png");
             DelayedPlaying = false;
+            PlaybackTimer.Stop();
         }
 
         private void PlayPause_Click(object sender, EventArgs e)
@@ -465,6 +526,9 @@ namespace RidRVisualiser
                 PlayPause.BackgroundImage = new Bitmap("play.png");
                 DelayedPlaying = false;
             }
+            // A timer's interval is at least 1 ms.
+            PlaybackTimer.Interval = Math.Max(1, delay);
+            PlaybackTimer.Enabled = DelayedPlaying;
         }
 
         private void MainGUI_SizeChanged(object sender, EventArgs e)
