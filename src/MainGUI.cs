@@ -405,6 +405,7 @@ namespace RidRVisualiser
                 Statistics.UpdateGS(GameStateList[frame], DisqualifiedList[frame]);
                 MapController.UpdateGS(GameStateList[frame], DisqualifiedList[frame]);
                 MoveCode_Info.Text = GameStateList[frame].MoveCode.ToString();
+                // The maximum is brought up to the recording first, so the new value fits.
                 ShowFrame();
                 DelayedTrackbar.Value = frame + 1;
             }

@@ -30,7 +30,8 @@ namespace RidRVisualiser
 			// 
 			// Zoom
 			// 
-			this.Zoom.Dock = System.Windows.Forms.DockStyle.Top;
+			this.Zoom.Location = new System.Drawing.Point(0, 0);
+			this.Zoom.Size = new System.Drawing.Size(60, 20);
 			this.Zoom.Increment = 25;
 			this.Zoom.Minimum = 25;
 			this.Zoom.Maximum = 800;
@@ -44,6 +45,7 @@ namespace RidRVisualiser
 			this.Controls.Add(this.mapDrawContainer1);
 			this.Controls.Add(this.Zoom);
 			this.Name = "MapController";
+			this.Padding = new System.Windows.Forms.Padding(0, 24, 0, 0);
 			((System.ComponentModel.ISupportInitialize)(this.Zoom)).EndInit();
 			this.ResumeLayout(false);
 		}
