@@ -43,6 +43,9 @@ namespace RidRVisualiser.Tests
 					Color robot = shot.GetPixel(8, 8);
 					Assert.True(robot.G > 200 && robot.R < 100, "team 1 is green: " + robot);
 				}
+
+				UI.Find<Button>(gui, "connect_button").PerformClick();
+				Assert.Equal("Status: not connected", UI.Text(gui, "Status_indicator"));
 			}
 		}
 
@@ -83,6 +86,8 @@ namespace RidRVisualiser.Tests
 					server.Send("TEAMNAME Apollo 1", "INFO 1 2 3 4 5", "MAP 1 1 0", "GAMESTATE 1 1");
 				}
 				UI.PumpUntil(() => UI.Text(gui, "Status_indicator") == "Status: connection closed");
+				// A new recording clears the message log.
+				Assert.DoesNotContain("R 2 0", UI.Text(gui, "MessageList"));
 			}
 		}
 
