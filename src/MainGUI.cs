@@ -69,12 +69,14 @@ namespace RidRVisualiser
         private void connect_button_Click(object sender, EventArgs e)
         {
             // A second click while connected works as Disconnect. The flag is cleared before the
-            // abort so Listen treats the resulting exception as expected.
+            // abort and the close so Listen treats the resulting exception as expected; closing
+            // the socket also ends a read the listener is blocked in.
             if (keepListening)
             {
                 keepListening = false;
                 connect_button.Text = "Connect";
                 if (Listener != null) Listener.Abort();
+                client.Close();
                 Status_indicator.Text = "Status: not connected";
                 return;
             }

@@ -46,6 +46,8 @@ namespace RidRVisualiser.Tests
 
 				UI.Find<Button>(gui, "connect_button").PerformClick();
 				Assert.Equal("Status: not connected", UI.Text(gui, "Status_indicator"));
+				// Disconnect closes the connection.
+				Assert.Null(server.Receive());
 			}
 		}
 

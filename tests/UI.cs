@@ -65,6 +65,7 @@ namespace RidRVisualiser.Tests
 	{
 		private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
 		private TcpClient spectator;
+		private StreamReader input;
 		private StreamWriter output;
 		public string FirstLine;
 
@@ -83,12 +84,22 @@ namespace RidRVisualiser.Tests
 			if (spectator == null)
 			{
 				spectator = listener.AcceptTcpClient();
-				FirstLine = new StreamReader(spectator.GetStream()).ReadLine();
+				input = new StreamReader(spectator.GetStream());
+				FirstLine = input.ReadLine();
 				output = new StreamWriter(spectator.GetStream());
 				output.AutoFlush = true;
 			}
 			foreach (string line in lines)
 				output.WriteLine(line);
+		}
+
+		/// <summary>
+		/// The spectator's next line, null once it has closed the connection; fails after 5 s.
+		/// </summary>
+		public string Receive()
+		{
+			spectator.ReceiveTimeout = 5000;
+			return input.ReadLine();
 		}
 
 		public void Dispose()
