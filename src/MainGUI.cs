@@ -512,6 +512,7 @@ namespace RidRVisualiser
             FrameLabel.Enabled = false;
             PlayPause.Enabled = false;
             DelayedTrackbar.Enabled = false;
+            PlayPause.BackgroundImage.Dispose();
             PlayPause.BackgroundImage = new Bitmap("play.png");
             DelayedPlaying = false;
             PlaybackTimer.Stop();
@@ -519,6 +520,7 @@ namespace RidRVisualiser
 
         private void PlayPause_Click(object sender, EventArgs e)
         {
+            PlayPause.BackgroundImage.Dispose();
             if (!DelayedPlaying)
             {
                 PlayPause.BackgroundImage = new Bitmap("pause.png");

@@ -78,6 +78,11 @@ namespace RidRVisualiser
 		void BuildBackground()
 		{
 			#region Initialisation of robot images
+			// The sprites of an earlier map are released before they are replaced.
+			if (RobotLeaders != null)
+				foreach (Bitmap[] sprites in new Bitmap[][] { RobotLeaders, RobotBodyGuards, LaserStarts, LaserMids, LaserEnds })
+					foreach (Bitmap sprite in sprites)
+						sprite.Dispose();
 			// Four slots, one per team colour; robots and lasers index them by team modulo 4.
 			RobotLeaders = new Bitmap[4];
 			RobotBodyGuards = new Bitmap[4];
@@ -105,6 +110,11 @@ namespace RidRVisualiser
 				LaserMids[i] = Recolor(LaserMid, BotColors[i],true);
 				LaserEnds[i] = Recolor(LaserEnd, BotColors[i],true);
 			}
+			Robot.Dispose();
+			RobotBG.Dispose();
+			LaserStart.Dispose();
+			LaserMid.Dispose();
+			LaserEnd.Dispose();
 			#endregion
 			#region Initialisation of Background
 			Bitmap Floor = new Bitmap("Floor.png");
@@ -116,6 +126,8 @@ namespace RidRVisualiser
 			int Width = Map.GetLength(0);
 			int Height = Map.GetLength(1);
 			// Each tile is 32x32 pixels, so a 20x15 map gives a 640x480 background.
+			if (Background != null)
+				Background.Dispose();
 			Background = new Bitmap(Width * 32, Height * 32);
 			// Matching the tile DPI keeps DrawImage from rescaling the 32-pixel tiles.
 			Background.SetResolution(Floor.HorizontalResolution,Floor.VerticalResolution);
@@ -138,6 +150,10 @@ namespace RidRVisualiser
 					}
 				}
 			}
+			Floor.Dispose();
+			Rift.Dispose();
+			Wall.Dispose();
+			Crystal.Dispose();
 			#endregion
 		}
 		protected override void OnPaint(PaintEventArgs paintEvnt)
@@ -388,6 +404,10 @@ namespace RidRVisualiser
 			// again before anything draws.
 			if (g == null && hits == null)
 			{
+				if (Background != null)
+					Background.Dispose();
+				if (GameStateBackground != null)
+					GameStateBackground.Dispose();
 				Background = null;
 				GameStateBackground = null;
 				currentState = null;
