@@ -128,7 +128,7 @@ namespace RidRVisualiser
                 output.WriteLine("SPECTATE");
                 ServerMessageType message;
 
-                String toServer = null;
+                String fromServer = null;
 
                 // Statistics and the map are cleared before anything is read, so a reconnect does
                 // not mix with the previous game.
@@ -147,8 +147,8 @@ namespace RidRVisualiser
                 bool newhead = false;
                 for (int i = 0; i < 4; i++)
                 {
-                    toServer = RecordMessage(ref clientIn);
-                    message = ClientProtocolHelper.GetMessageType(toServer, out args, out success);
+                    fromServer = RecordMessage(ref clientIn);
+                    message = ClientProtocolHelper.GetMessageType(fromServer, out args, out success);
 
                     if (message == ServerMessageType.POGING)
                     {
@@ -164,15 +164,15 @@ namespace RidRVisualiser
                         Statistics.AddTeam(args[0], args[1]);
                         // After four teams the INFO line has not been read yet. The flag tells the
                         // code after the loop to fetch it. An early INFO break leaves it already
-                        // in toServer.
+                        // in fromServer.
                         if (i == 3) newhead = true;
                     }
                 }
 
-                // If the loop broke on INFO, toServer still holds that line and is parsed again
+                // If the loop broke on INFO, fromServer still holds that line and is parsed again
                 // here instead of being read twice.
-                if (newhead) toServer = RecordMessage(ref clientIn);
-                message = ClientProtocolHelper.GetMessageType(toServer, out args, out success);
+                if (newhead) fromServer = RecordMessage(ref clientIn);
+                message = ClientProtocolHelper.GetMessageType(fromServer, out args, out success);
                 if (!success || message != ServerMessageType.INFO) throw new Exception("Server did not continue with sending info");
 
                 for (int i = 0; i < 5; i++)
@@ -184,8 +184,8 @@ namespace RidRVisualiser
                     this.Invoke(new ChangeParam(ChangeInfoParameter), i, int.Parse(args[i]));
                 }
 
-                toServer = RecordMessage(ref clientIn);
-                message = ClientProtocolHelper.GetMessageType(toServer, out args, out success);
+                fromServer = RecordMessage(ref clientIn);
+                message = ClientProtocolHelper.GetMessageType(fromServer, out args, out success);
                 if (!success || message != ServerMessageType.MAP) throw new Exception("Server did not continue with sending map");
                 //Map
                 TileType[,] map;
@@ -194,12 +194,12 @@ namespace RidRVisualiser
 
                 while (keepListening) //Keep listening unless connection is closed;
                 {
-                    toServer = RecordMessage(ref clientIn);
-                    message = ClientProtocolHelper.GetMessageType(toServer, out args, out success);
+                    fromServer = RecordMessage(ref clientIn);
+                    message = ClientProtocolHelper.GetMessageType(fromServer, out args, out success);
 
                     // Takes the second whitespace token of the raw line, not args, so the name is
                     // read straight from the message text.
-                    if (message == ServerMessageType.POGING) Statistics.Disqualify(toServer.Split()[1]);
+                    if (message == ServerMessageType.POGING) Statistics.Disqualify(fromServer.Split()[1]);
 
                     if (message == ServerMessageType.GAMESTATE)
                     {
@@ -215,18 +215,18 @@ namespace RidRVisualiser
                         int nGameInfoLines = int.Parse(args[0]);
                         for (int i = 0; i < nGameInfoLines; i++)
                         {
-                            toServer = RecordMessage(ref clientIn);
-                            message = ClientProtocolHelper.GetMessageType(toServer, out args, out success);
+                            fromServer = RecordMessage(ref clientIn);
+                            message = ClientProtocolHelper.GetMessageType(fromServer, out args, out success);
                             switch (message)
                             {
                                 case ServerMessageType.ROBOT:
                                     RobotInfo r = new RobotInfo();
-                                    int TIR = int.Parse(args[0]);
+                                    int teamAndRole = int.Parse(args[0]);
                                     // The first robot argument packs team and role as
                                     // team*10+role. For example, 23 gives team 2 and role 3. A
                                     // role only fits in one decimal digit.
-                                    r.Team = TIR / 10;
-                                    r.TeamRole = (TeamRole)(TIR % 10);
+                                    r.Team = teamAndRole / 10;
+                                    r.TeamRole = (TeamRole)(teamAndRole % 10);
                                     r.Orientation = (Orientation)int.Parse(args[3]);
                                     r.Position = new Position(int.Parse(args[1]), int.Parse(args[2]));
                                     gamestate.Robots.Add(r);
