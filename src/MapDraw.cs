@@ -13,7 +13,7 @@ namespace RidRVisualiser
 		/// Base factor applied to every zoom: SetZoom(100) gives scale 0.5, so a 32-pixel tile is
 		/// drawn 16 pixels wide.
 		/// </summary>
-		private const float scale_ = 0.50f;
+		private const float baseScale = 0.50f;
 		/// <summary>
 		/// Stays 0 until SetZoom is called, and OnPaint then draws the map at zero size.
 		/// </summary>
@@ -285,10 +285,10 @@ namespace RidRVisualiser
 		/// </summary>
 		public void SetZoom(float percent)
 		{
-			scale = percent / 100 * scale_;
+			scale = percent / 100 * baseScale;
 			this.Invalidate();
 		}
-		public float getZoom()
+		public float GetScale()
 		{
 			return scale;
 		}

@@ -75,8 +75,8 @@ namespace RidRVisualiser
 		{
 			mapDraw1.SetZoom(percent);
 			// SetZoom must run first because the size is computed from the new scale.
-			mapDraw1.Size = new Size((int)(maxMap.Width * mapDraw1.getZoom()),
-				(int)(maxMap.Height * mapDraw1.getZoom()));
+			mapDraw1.Size = new Size((int)(maxMap.Width * mapDraw1.GetScale()),
+				(int)(maxMap.Height * mapDraw1.GetScale()));
 		}
 
 		internal void InvalidateAll()
