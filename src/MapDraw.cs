@@ -254,7 +254,6 @@ namespace RidRVisualiser
 								g.DrawImage(LaserEnd_t, 32 * laser.EndPoint.X, 32 * laser.EndPoint.Y);
 							}
 						}
-						g.Dispose();
 						oldGameState = currentState;
 					}
 				}
@@ -277,8 +276,8 @@ namespace RidRVisualiser
 			currentState.Robots.Add(new RobotInfo { Team = 1, TeamRole=TeamRole.BODYGUARD, Orientation = Orientation.EAST, Position = new Position(2, 2) });
 			currentState.Robots.Add(new RobotInfo { Team = 2, TeamRole = TeamRole.NONE, Orientation = Orientation.SOUTH, Position = new Position(3, 3) });
 			currentState.Robots.Add(new RobotInfo { Team = 3, TeamRole = TeamRole.TEAM_LEADER, Orientation = Orientation.WEST, Position = new Position(4, 4) });
-			currentState.Lasers.Add(new LaserRange { StartPoint = new Position(3, 2), EndPoint = new Position(7, 2),TeamId=01 });
-			currentState.Lasers.Add(new LaserRange { StartPoint = new Position(3, 4), EndPoint = new Position(3, 5),TeamId=02 });
+			currentState.Lasers.Add(new LaserRange { StartPoint = new Position(3, 2), EndPoint = new Position(7, 2),TeamId=1 });
+			currentState.Lasers.Add(new LaserRange { StartPoint = new Position(3, 4), EndPoint = new Position(3, 5),TeamId=2 });
 		}
 		/// <summary>
 		/// Example: 200 percent gives 200/100 * 0.5 = 1.0, so tiles appear at their full 32 pixels.
