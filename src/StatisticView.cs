@@ -19,8 +19,7 @@ namespace RidRVisualiser
 			// thread.
 			if (this.InvokeRequired)
 			{
-				Updater Up = new Updater(this.UpdateGS);
-				this.BeginInvoke(Up, GS, hits);
+				this.BeginInvoke(new Updater(this.UpdateGS), GS, hits);
 			}
 			else
 			{
